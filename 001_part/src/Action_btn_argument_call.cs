@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Action_btn_argument_call : MonoBehaviour
+{
+    public GameObject Object_to_call;
+
+    public int int_argument;
+
+    public bool IsLockOfLevel;
+
+    public Action_btn_argument_call()
+    {
+        // Defaults to true, but a value serialized in the scene replaces it.
+        IsLockOfLevel = true;
+    }
+
+    public virtual void Start()
+    {
+    }
+
+    /// <summary>
+    /// Object_to_call must carry a Scene_Manager. int_argument is passed on unchanged.
+    /// </summary>
+    public virtual void call_function()
+    {
+        if (IsLockOfLevel)
+            ((Scene_Manager)Object_to_call.GetComponent(typeof(Scene_Manager))).enable_unlock_info(int_argument);
+        else
+            ((Scene_Manager)Object_to_call.GetComponent(typeof(Scene_Manager))).LevelEnableInfo(int_argument);
+    }
+}

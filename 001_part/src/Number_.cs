@@ -1,0 +1,47 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Number_ : MonoBehaviour
+{
+    private TextMesh text;
+
+    public Number_()
+    {
+    }
+
+    public virtual void Start()
+    {
+        text = gameObject.GetComponent(typeof(TextMesh)) as TextMesh;
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    /// <summary>
+    /// Taps count only while play is running. A wrong number just sets NotFound for main_Handler to
+    /// handle.
+    /// </summary>
+    public virtual void OnMouseDown()
+    {
+        main_Handler component = (main_Handler)UnityEngine.Object.FindObjectOfType(typeof(main_Handler));
+        if (component.GetGameState() != Game_States.Lost && component.GetGameState() != Game_States.LostPopup && component.GetGameState() != Game_States.Paused)
+        {
+            if (text.text == component.To_Find_text.text)
+            {
+                component.SetGameState(Game_States.Found);
+                GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Found_image_circle")) as GameObject;
+                gameObject.transform.position = this.transform.position;
+                gameObject.transform.parent = this.transform;
+                // Turning the collider off stops a found number from being tapped and scored
+                // again. The single blink that follows marks the hit.
+                GetComponent<Collider2D>().enabled = false;
+                ((Blink)this.gameObject.GetComponent(typeof(Blink))).limit_count = 1;
+                ((Blink)this.gameObject.GetComponent(typeof(Blink))).check_start_blink = true;
+            }
+            else
+                component.SetGameState(Game_States.NotFound);
+        }
+    }
+}

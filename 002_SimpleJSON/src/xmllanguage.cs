@@ -26,6 +26,7 @@ public class xmllanguage : MonoBehaviour
 		instance = this;
 		
 		DontDestroyOnLoad(this.gameObject);
+		Select_Language_();
 	}
 	
 	

@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// One hidden object; its name is its word in the dictionary. Only an activated object, one that has
+/// a slot in the list, can be found.
+/// </summary>
+[Serializable]
+public class ActiveObject : MonoBehaviour
+{
+    public int place_index;
+
+    public bool activated;
+
+    public bool found;
+
+    public virtual void Activate(bool value)
+    {
+        activated = value;
+    }
+
+    public virtual void OnMouseDown()
+    {
+        GameManager gameManager = (GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager));
+        if (!activated || found || gameManager.GetTriggeredAction() != TriggeredAction.None)
+            return;
+
+        found = true;
+        gameManager.objects_found++;
+        gameObject.SetActive(false);
+        ((hidden_object_name_UI_test)UnityEngine.Object.FindObjectOfType(typeof(hidden_object_name_UI_test))).ReAssign(place_index);
+    }
+}

@@ -21,7 +21,9 @@ public class LevelTests : Play
         Assert.Equal(250000f / 300000, Obj("RankBar").GetComponent<Image>().fillAmount);
         Assert.Equal("15", TextOf("TotalStars"));
         Assert.NotNull(Obj("HintIcon"));
-        Run("wait 1", "click LevelScreen next_level", "click LevelScreen next_level");
+        Run("wait 1");
+        Assert.Null(Obj("HintIcon"));
+        Run("click LevelScreen next_level", "click LevelScreen next_level");
         Assert.Equal("2", TextOf("Scene"));
         Assert.Equal("0", TextOf("Progress"));
         Run("wait 0.5", "click LevelScreen prev_level", "click LevelScreen buy_hint");

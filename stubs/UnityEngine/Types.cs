@@ -15,8 +15,6 @@ namespace UnityEngine
 
         public Vector2(float x, float y) { this.x = x; this.y = y; }
 
-        public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
-
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##})", x, y);
     }
 
@@ -37,8 +35,6 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 
         public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
-
-        public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", x, y, z);
     }
@@ -69,7 +65,7 @@ namespace UnityEngine
         public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
     }
 
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { Escape }
 
     public static class Mathf
     {

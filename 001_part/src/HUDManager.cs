@@ -11,8 +11,6 @@ public class HUDManager : MonoBehaviour
 {
     public GameObject pause_menu;
 
-    private Button hint_button;
-
     private Button pause_button_;
 
     private GameObject[] hint_icons;
@@ -43,7 +41,6 @@ public class HUDManager : MonoBehaviour
             return;
         }
 
-        hint_button = button;
         hint_icons = hints_no;
         hints_left = hints_no.Length;
         for (int i = 0; i < hint_icons.Length; i++)

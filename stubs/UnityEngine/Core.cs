@@ -263,8 +263,13 @@ namespace UnityEngine
         /// <summary>Takes the object tree out of the scene and serves it to Resources.Load under that name.</summary>
         public static void AddPrefab(string name, GameObject prefab)
         {
-            foreach (Component t in prefab.GetComponentsInChildren(typeof(Transform), true).Concat(new[] { prefab.transform }))
+            void Take(Transform t)
+            {
                 Unregister(t.gameObject);
+                foreach (Transform child in t.children)
+                    Take(child);
+            }
+            Take(prefab.transform);
             prefabs[name] = prefab;
         }
 

@@ -58,7 +58,7 @@ public class hidden_object_name_UI_test : UnityEngine.MonoBehaviour
 	public virtual void Assign_Display_List()
 	{
 		object_initializer = ((ObjectsInitializer)UnityEngine.Object.FindObjectOfType(typeof(ObjectsInitializer)));
-		if (object_initializer != null && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(object_initializer.Hidden_objects, null))
+		if (object_initializer != null && object_initializer.Hidden_objects != null)
 		{
 			total_Objects = object_initializer.objects_num;
 			DisplayTypess displayType = DisplayType;
@@ -79,7 +79,7 @@ public class hidden_object_name_UI_test : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			UnityEngine.Debug.LogError(Boo.Lang.Runtime.RuntimeServices.op_Addition("initializer not found or objects not found \n", object_initializer));
+			UnityEngine.Debug.LogError("initializer not found or objects not found \n" + object_initializer);
 		}
 	}
 	
@@ -192,7 +192,7 @@ public class hidden_object_name_UI_test : UnityEngine.MonoBehaviour
 		}
 		else if (xmllanguage_ == null)
 		{
-			UnityEngine.Debug.LogError(Boo.Lang.Runtime.RuntimeServices.op_Addition("xlm language not found: ", xmllanguage_));
+			UnityEngine.Debug.LogError("xlm language not found: " + xmllanguage_);
 		}
 	}
 	

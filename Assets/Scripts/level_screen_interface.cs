@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -111,7 +110,7 @@ public class level_screen_interface : MonoBehaviour
 		}
 		Level_progres_bar.fillAmount = ratio / 100;
 		level_progres.text = ratio.ToString();
-		Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("level prog: ", ratio));
+		Debug.Log("level prog: " + ratio);
 		calculating_crown(ratio);
 	}
 	
@@ -123,7 +122,7 @@ public class level_screen_interface : MonoBehaviour
 	public virtual void Caluculating_rank()
 	{
 		target_rank_score = first_rank_target_score * current_rank;
-		Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("target rank score: ", target_rank_score));
+		Debug.Log("target rank score: " + target_rank_score);
 		while (current_total_score > target_rank_score)
 		{
 			current_rank++;

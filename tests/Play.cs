@@ -29,7 +29,7 @@ public abstract class Play : IDisposable
         return output.ToString();
     }
 
-    protected static T Find<T>() where T : UnityEngine.Object => (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+    protected static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
 
     protected static GameObject Obj(string name) => GameObject.Find(name);
 

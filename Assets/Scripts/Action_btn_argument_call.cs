@@ -26,8 +26,8 @@ public class Action_btn_argument_call : MonoBehaviour
     public virtual void call_function()
     {
         if (IsLockOfLevel)
-            ((Scene_Manager)Object_to_call.GetComponent(typeof(Scene_Manager))).enable_unlock_info(int_argument);
+            Object_to_call.GetComponent<Scene_Manager>().enable_unlock_info(int_argument);
         else
-            ((Scene_Manager)Object_to_call.GetComponent(typeof(Scene_Manager))).LevelEnableInfo(int_argument);
+            Object_to_call.GetComponent<Scene_Manager>().LevelEnableInfo(int_argument);
     }
 }

@@ -21,13 +21,13 @@ public class ActiveObject : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        GameManager gameManager = (GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager));
+        GameManager gameManager = FindObjectOfType<GameManager>();
         if (!activated || found || gameManager.GetTriggeredAction() != TriggeredAction.None)
             return;
 
         found = true;
         gameManager.objects_found++;
         gameObject.SetActive(false);
-        ((hidden_object_name_UI_test)UnityEngine.Object.FindObjectOfType(typeof(hidden_object_name_UI_test))).ReAssign(place_index);
+        FindObjectOfType<hidden_object_name_UI_test>().ReAssign(place_index);
     }
 }

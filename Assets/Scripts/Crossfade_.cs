@@ -15,21 +15,21 @@ public class Crossfade_ : MonoBehaviour
 	{
 		// Each candidate canvas sits at a fixed depth: on the object itself, on its parent, or on
 		// its grandparent.
-		if (((level_screen_interface)UnityEngine.Object.FindObjectOfType(typeof(level_screen_interface))) && ((Canvas)((level_screen_interface)UnityEngine.Object.FindObjectOfType(typeof(level_screen_interface))).gameObject.GetComponent(typeof(Canvas))))
+		if (FindObjectOfType<level_screen_interface>() && FindObjectOfType<level_screen_interface>().gameObject.GetComponent<Canvas>())
 		{
-			canvas_ = ((Canvas)((level_screen_interface)UnityEngine.Object.FindObjectOfType(typeof(level_screen_interface))).gameObject.GetComponent(typeof(Canvas)));
+			canvas_ = FindObjectOfType<level_screen_interface>().gameObject.GetComponent<Canvas>();
 		}
-		if (canvas_ == null && ((hidden_object_name_UI_test)UnityEngine.Object.FindObjectOfType(typeof(hidden_object_name_UI_test))) != null && ((Canvas)((hidden_object_name_UI_test)UnityEngine.Object.FindObjectOfType(typeof(hidden_object_name_UI_test))).gameObject.transform.parent.gameObject.GetComponent(typeof(Canvas))) != null)
+		if (canvas_ == null && FindObjectOfType<hidden_object_name_UI_test>() != null && FindObjectOfType<hidden_object_name_UI_test>().gameObject.transform.parent.gameObject.GetComponent<Canvas>() != null)
 		{
-			canvas_ = ((Canvas)((hidden_object_name_UI_test)UnityEngine.Object.FindObjectOfType(typeof(hidden_object_name_UI_test))).gameObject.transform.parent.gameObject.GetComponent(typeof(Canvas)));
+			canvas_ = FindObjectOfType<hidden_object_name_UI_test>().gameObject.transform.parent.gameObject.GetComponent<Canvas>();
 		}
-		if (canvas_ == null && ((GamePlayInfoUpdate)UnityEngine.Object.FindObjectOfType(typeof(GamePlayInfoUpdate))) && ((Canvas)((GamePlayInfoUpdate)UnityEngine.Object.FindObjectOfType(typeof(GamePlayInfoUpdate))).gameObject.transform.parent.parent.gameObject.GetComponent(typeof(Canvas))))
+		if (canvas_ == null && FindObjectOfType<GamePlayInfoUpdate>() && FindObjectOfType<GamePlayInfoUpdate>().gameObject.transform.parent.parent.gameObject.GetComponent<Canvas>())
 		{
-			canvas_ = ((Canvas)((GamePlayInfoUpdate)UnityEngine.Object.FindObjectOfType(typeof(GamePlayInfoUpdate))).gameObject.transform.parent.parent.gameObject.GetComponent(typeof(Canvas)));
+			canvas_ = FindObjectOfType<GamePlayInfoUpdate>().gameObject.transform.parent.parent.gameObject.GetComponent<Canvas>();
 		}
 		if (canvas_ != null)
 		{
-			((CanvasGroup)canvas_.GetComponent(typeof(CanvasGroup))).interactable = false;
+			canvas_.GetComponent<CanvasGroup>().interactable = false;
 		}
 	}
 	
@@ -38,7 +38,7 @@ public class Crossfade_ : MonoBehaviour
 		// Example: a sprite alpha of 0.25 gives the canvas an alpha of 0.75.
 		if (canvas_ != null)
 		{
-			((CanvasGroup)canvas_.GetComponent(typeof(CanvasGroup))).alpha = 1 - ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color.a;
+			canvas_.GetComponent<CanvasGroup>().alpha = 1 - GetComponent<SpriteRenderer>().color.a;
 		}
 	}
 	
@@ -49,8 +49,8 @@ public class Crossfade_ : MonoBehaviour
 	{
 		if (canvas_ != null)
 		{
-			((CanvasGroup)canvas_.GetComponent(typeof(CanvasGroup))).interactable = true;
-			((CanvasGroup)canvas_.GetComponent(typeof(CanvasGroup))).alpha = 1;
+			canvas_.GetComponent<CanvasGroup>().interactable = true;
+			canvas_.GetComponent<CanvasGroup>().alpha = 1;
 		}
 	}
 }

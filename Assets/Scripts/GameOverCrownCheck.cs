@@ -16,7 +16,7 @@ public class GameOverCrownCheck : MonoBehaviour
 
     public virtual void Start()
     {
-        current_scene = ((GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager))).scene_no;
+        current_scene = FindObjectOfType<GameManager>().scene_no;
         Update_interface();
     }
 

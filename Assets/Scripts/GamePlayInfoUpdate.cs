@@ -41,7 +41,7 @@ public class GamePlayInfoUpdate : MonoBehaviour
 
     public virtual void Start()
     {
-        gameManager = (GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager));
+        gameManager = FindObjectOfType<GameManager>();
     }
 
     public virtual void Update()
@@ -54,8 +54,8 @@ public class GamePlayInfoUpdate : MonoBehaviour
             if (gameManager.GetRemainingClicks() < 6)
             {
                 ClicksTextEnableDisable(true);
-                if ((Animator)Shadow_click.gameObject.GetComponent(typeof(Animator)) != null)
-                    ((Animator)Shadow_click.gameObject.GetComponent(typeof(Animator))).enabled = true;
+                if (Shadow_click.gameObject.GetComponent<Animator>() != null)
+                    Shadow_click.gameObject.GetComponent<Animator>().enabled = true;
             }
 
             // At zero remaining clicks, or with no clicks text assigned, the click texts are

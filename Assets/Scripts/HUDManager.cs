@@ -21,7 +21,7 @@ public class HUDManager : MonoBehaviour
 
     public virtual void Start()
     {
-        gameManager = (GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager));
+        gameManager = FindObjectOfType<GameManager>();
     }
 
     public virtual void Update()
@@ -55,7 +55,7 @@ public class HUDManager : MonoBehaviour
         if (gameManager.GetTriggeredAction() == TriggeredAction.None && hints_left > 0)
         {
             ActiveObject target = null;
-            foreach (ActiveObject obj in ((ObjectsInitializer)UnityEngine.Object.FindObjectOfType(typeof(ObjectsInitializer))).Hidden_objects)
+            foreach (ActiveObject obj in FindObjectOfType<ObjectsInitializer>().Hidden_objects)
                 if (obj.activated && !obj.found)
                 {
                     target = obj;
@@ -66,8 +66,8 @@ public class HUDManager : MonoBehaviour
             {
                 hints_left--;
                 hint_icons[hints_left].SetActive(false);
-                ((Blink)target.GetComponent(typeof(Blink))).limit_count = 3;
-                ((Blink)target.GetComponent(typeof(Blink))).check_start_blink = true;
+                target.GetComponent<Blink>().limit_count = 3;
+                target.GetComponent<Blink>().check_start_blink = true;
             }
         }
 

@@ -12,7 +12,7 @@ public class Number_ : MonoBehaviour
 
     public virtual void Start()
     {
-        text = gameObject.GetComponent(typeof(TextMesh)) as TextMesh;
+        text = GetComponent<TextMesh>();
     }
 
     public virtual void Update()
@@ -25,7 +25,7 @@ public class Number_ : MonoBehaviour
     /// </summary>
     public virtual void OnMouseDown()
     {
-        main_Handler component = (main_Handler)UnityEngine.Object.FindObjectOfType(typeof(main_Handler));
+        main_Handler component = FindObjectOfType<main_Handler>();
         if (component.GetGameState() != Game_States.Lost && component.GetGameState() != Game_States.LostPopup && component.GetGameState() != Game_States.Paused)
         {
             if (text.text == component.To_Find_text.text)
@@ -37,8 +37,8 @@ public class Number_ : MonoBehaviour
                 // Turning the collider off stops a found number from being tapped and scored
                 // again. The single blink that follows marks the hit.
                 GetComponent<Collider2D>().enabled = false;
-                ((Blink)this.gameObject.GetComponent(typeof(Blink))).limit_count = 1;
-                ((Blink)this.gameObject.GetComponent(typeof(Blink))).check_start_blink = true;
+                this.gameObject.GetComponent<Blink>().limit_count = 1;
+                this.gameObject.GetComponent<Blink>().check_start_blink = true;
             }
             else
                 component.SetGameState(Game_States.NotFound);

@@ -14,13 +14,10 @@ public class ObjectsInitializer : MonoBehaviour
 
     public virtual void Start()
     {
-        Component[] found = GetComponentsInChildren(typeof(ActiveObject));
-        Hidden_objects = new ActiveObject[found.Length];
-        for (int i = 0; i < found.Length; i++)
-            Hidden_objects[i] = (ActiveObject)found[i];
+        Hidden_objects = GetComponentsInChildren<ActiveObject>();
 
         objects_num = Hidden_objects.Length;
-        ((GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager))).objectsToFind = objects_num;
-        ((hidden_object_name_UI_test)UnityEngine.Object.FindObjectOfType(typeof(hidden_object_name_UI_test))).Assign_Display_List();
+        FindObjectOfType<GameManager>().objectsToFind = objects_num;
+        FindObjectOfType<hidden_object_name_UI_test>().Assign_Display_List();
     }
 }

@@ -72,7 +72,7 @@ public class Options_popup : MonoBehaviour
     /// </summary>
     public virtual IEnumerator back_()
     {
-        ((Animator)GetComponent(typeof(Animator))).SetBool("Disable", true);
+        GetComponent<Animator>().SetBool("Disable", true);
         yield return new WaitForSeconds(0.8f);
         // After a language change, Set_Get_Language is told to apply it and the scene is reloaded.
         if (language_alter_check)
@@ -97,7 +97,7 @@ public class Options_popup : MonoBehaviour
             Vol_off.SetActive(false);
             Vol_on.SetActive(true);
             if (GameObject.Find("Sounds") != null)
-                ((Sound_)GameObject.Find("Sounds").GetComponent(typeof(Sound_))).Play_();
+                GameObject.Find("Sounds").GetComponent<Sound_>().Play_();
 
             PlayerPrefs.SetInt("vol", 1);
         }
@@ -106,7 +106,7 @@ public class Options_popup : MonoBehaviour
             Vol_on.SetActive(false);
             Vol_off.SetActive(true);
             if (GameObject.Find("Sounds") != null)
-                ((Sound_)GameObject.Find("Sounds").GetComponent(typeof(Sound_))).Stop_();
+                GameObject.Find("Sounds").GetComponent<Sound_>().Stop_();
 
             PlayerPrefs.SetInt("vol", 0);
         }

@@ -26,9 +26,9 @@ public class Pause_menu : MonoBehaviour
     /// </summary>
     public virtual IEnumerator resume()
     {
-        ((Animator)GetComponent(typeof(Animator))).SetBool("Disable", true);
+        GetComponent<Animator>().SetBool("Disable", true);
         yield return new WaitForSeconds(0.8f);
-        GameManager component = (GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager));
+        GameManager component = FindObjectOfType<GameManager>();
         TriggeredAction triggeredAction = component.GetTriggeredAction();
         // If the game has ended or not started, play is not resumed and this object stays active.
         if (triggeredAction == TriggeredAction.Game_Lost || triggeredAction == TriggeredAction.Game_Won || triggeredAction == TriggeredAction.Game_PreStart)
@@ -42,14 +42,14 @@ public class Pause_menu : MonoBehaviour
 
     public virtual IEnumerator restart()
     {
-        ((Animator)GetComponent(typeof(Animator))).SetBool("Disable", true);
+        GetComponent<Animator>().SetBool("Disable", true);
         yield return new WaitForSeconds(0.8f);
         Application.LoadLevel(Application.loadedLevel);
     }
 
     public virtual IEnumerator Main_Menu()
     {
-        ((Animator)GetComponent(typeof(Animator))).SetBool("Disable", true);
+        GetComponent<Animator>().SetBool("Disable", true);
         yield return new WaitForSeconds(0.8f);
         // Loads the scene at build index 1.
         Application.LoadLevel(1);
@@ -57,7 +57,7 @@ public class Pause_menu : MonoBehaviour
 
     public virtual IEnumerator Options_()
     {
-        ((Animator)GetComponent(typeof(Animator))).SetBool("Disable", true);
+        GetComponent<Animator>().SetBool("Disable", true);
         yield return new WaitForSeconds(0.8f);
         Options_popup.SetActive(true);
         gameObject.SetActive(false);

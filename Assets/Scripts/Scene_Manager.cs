@@ -24,7 +24,7 @@ public class Scene_Manager : MonoBehaviour
     public virtual void enable_unlock_info(int number)
     {
         GameObject score_popup = UnityEngine.Object.Instantiate(Resources.Load("score_popup")) as GameObject;
-        ((TextMesh)score_popup.GetComponent(typeof(TextMesh))).text = number.ToString();
+        score_popup.GetComponent<TextMesh>().text = number.ToString();
     }
 
     public virtual void LevelEnableInfo(int number)

@@ -9,11 +9,11 @@ public class Sound_ : MonoBehaviour
 {
     public virtual void Play_()
     {
-        ((AudioSource)GetComponent(typeof(AudioSource))).Play();
+        GetComponent<AudioSource>().Play();
     }
 
     public virtual void Stop_()
     {
-        ((AudioSource)GetComponent(typeof(AudioSource))).Stop();
+        GetComponent<AudioSource>().Stop();
     }
 }

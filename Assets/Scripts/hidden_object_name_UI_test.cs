@@ -41,9 +41,9 @@ public class hidden_object_name_UI_test : UnityEngine.MonoBehaviour
 	
 	public virtual void Awake()
 	{
-		xmllanguage_ = ((xmllanguage)UnityEngine.Object.FindObjectOfType(typeof(xmllanguage)));
-		object_initializer = ((ObjectsInitializer)UnityEngine.Object.FindObjectOfType(typeof(ObjectsInitializer)));
-		name_hint_object = ((name_hint)UnityEngine.Object.FindObjectOfType(typeof(name_hint)));
+		xmllanguage_ = FindObjectOfType<xmllanguage>();
+		object_initializer = FindObjectOfType<ObjectsInitializer>();
+		name_hint_object = FindObjectOfType<name_hint>();
 	}
 	
 	public virtual void Start()
@@ -57,7 +57,7 @@ public class hidden_object_name_UI_test : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Assign_Display_List()
 	{
-		object_initializer = ((ObjectsInitializer)UnityEngine.Object.FindObjectOfType(typeof(ObjectsInitializer)));
+		object_initializer = FindObjectOfType<ObjectsInitializer>();
 		if (object_initializer != null && object_initializer.Hidden_objects != null)
 		{
 			total_Objects = object_initializer.objects_num;
@@ -120,17 +120,17 @@ public class hidden_object_name_UI_test : UnityEngine.MonoBehaviour
 	{
 		if (@object == null)
 		{
-			((UnityEngine.UI.Image)images_list[index].gameObject.GetComponent(typeof(UnityEngine.UI.Image))).enabled = false;
+			images_list[index].gameObject.GetComponent<UnityEngine.UI.Image>().enabled = false;
 			return;
 		}
-		if (!((UnityEngine.UI.Image)images_list[index].gameObject.GetComponent(typeof(UnityEngine.UI.Image))))
+		if (!images_list[index].gameObject.GetComponent<UnityEngine.UI.Image>())
 		{
-			images_list[index].AddComponent(typeof(UnityEngine.UI.Image));
+			images_list[index].AddComponent<UnityEngine.UI.Image>();
 		}
-		((UnityEngine.UI.Image)images_list[index].gameObject.GetComponent(typeof(UnityEngine.UI.Image))).sprite = (((@object.gameObject.GetComponent(typeof(UnityEngine.Renderer))) as UnityEngine.SpriteRenderer)).sprite;
+		images_list[index].gameObject.GetComponent<UnityEngine.UI.Image>().sprite = @object.GetComponent<UnityEngine.SpriteRenderer>().sprite;
 		// Dividing both axes by 150 leaves the ratio unchanged, so only the proportions matter
 		// here. A zero width or height gives an infinite ratio.
-		UnityEngine.Vector2 silSize = new UnityEngine.Vector2(((UnityEngine.Renderer)(((@object.gameObject.GetComponent(typeof(UnityEngine.Renderer))) as UnityEngine.SpriteRenderer)).GetComponent(typeof(UnityEngine.Renderer))).bounds.size.x / 150, ((UnityEngine.Renderer)(((@object.gameObject.GetComponent(typeof(UnityEngine.Renderer))) as UnityEngine.SpriteRenderer)).GetComponent(typeof(UnityEngine.Renderer))).bounds.size.y / 150);
+		UnityEngine.Vector2 silSize = new UnityEngine.Vector2(@object.GetComponent<UnityEngine.Renderer>().bounds.size.x / 150, @object.GetComponent<UnityEngine.Renderer>().bounds.size.y / 150);
 		// A square sprite matches neither branch and keeps whatever scale the slot had before.
 		if (silSize.x > silSize.y)
 		{
@@ -138,11 +138,11 @@ public class hidden_object_name_UI_test : UnityEngine.MonoBehaviour
 			x = silSize.x / silSize.y;
 			images_list[index].transform.localScale = UnityEngine.Vector3.one * silhouetteScale / x;
 			float scaleX;
-			scaleX = ((UnityEngine.UI.Image)images_list[index].GetComponent(typeof(UnityEngine.UI.Image))).rectTransform.localScale.x * x;
+			scaleX = images_list[index].GetComponent<UnityEngine.UI.Image>().rectTransform.localScale.x * x;
 			UnityEngine.Vector3 scale;
-			scale = ((UnityEngine.UI.Image)images_list[index].GetComponent(typeof(UnityEngine.UI.Image))).rectTransform.localScale;
+			scale = images_list[index].GetComponent<UnityEngine.UI.Image>().rectTransform.localScale;
 			scale.x = scaleX;
-			((UnityEngine.UI.Image)images_list[index].GetComponent(typeof(UnityEngine.UI.Image))).rectTransform.localScale = scale;
+			images_list[index].GetComponent<UnityEngine.UI.Image>().rectTransform.localScale = scale;
 		}
 		else if (silSize.y > silSize.x)
 		{
@@ -150,13 +150,13 @@ public class hidden_object_name_UI_test : UnityEngine.MonoBehaviour
 			y = silSize.y / silSize.x;
 			images_list[index].transform.localScale = UnityEngine.Vector3.one * silhouetteScale / y;
 			float scaleY;
-			scaleY = ((UnityEngine.UI.Image)images_list[index].GetComponent(typeof(UnityEngine.UI.Image))).rectTransform.localScale.y * y;
+			scaleY = images_list[index].GetComponent<UnityEngine.UI.Image>().rectTransform.localScale.y * y;
 			UnityEngine.Vector3 scale;
-			scale = ((UnityEngine.UI.Image)images_list[index].GetComponent(typeof(UnityEngine.UI.Image))).rectTransform.localScale;
+			scale = images_list[index].GetComponent<UnityEngine.UI.Image>().rectTransform.localScale;
 			scale.y = scaleY;
-			((UnityEngine.UI.Image)images_list[index].GetComponent(typeof(UnityEngine.UI.Image))).rectTransform.localScale = scale;
+			images_list[index].GetComponent<UnityEngine.UI.Image>().rectTransform.localScale = scale;
 		}
-		((UnityEngine.UI.Image)images_list[index].gameObject.GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
+		images_list[index].gameObject.GetComponent<UnityEngine.UI.Image>().color = UnityEngine.Color.black;
 	}
 	
 	/// <summary>

@@ -24,14 +24,14 @@ public class initialize_numbers : MonoBehaviour
 
     public virtual void Assign_TextMeshs_in_Array()
     {
-        Component[] componentsInChildren = this.GetComponentsInChildren(typeof(TextMesh));
+        TextMesh[] componentsInChildren = GetComponentsInChildren<TextMesh>();
         list_numbers = new TextMesh[componentsInChildren.Length];
         // This array has one slot more than there are numbers. The last slot is never marked free,
         // so only indices 0..n-1 can be picked and the texts are 1..n, each used once.
         avl_numbers = new int[componentsInChildren.Length + 1];
         for (int i = 0; i < list_numbers.Length; i++)
         {
-            list_numbers[i] = componentsInChildren[i] as TextMesh;
+            list_numbers[i] = componentsInChildren[i];
             avl_numbers[i] = 1;
         }
     }

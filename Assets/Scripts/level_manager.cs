@@ -47,7 +47,7 @@ public class level_manager : MonoBehaviour
 				value = (int)PlayerPrefs.GetFloat(key, 0);
 				totalStars_this_scene += value;
 			}
-			if (((Scene_Manager)UnityEngine.Object.FindObjectOfType(typeof(Scene_Manager))) != null && ((Scene_Manager)UnityEngine.Object.FindObjectOfType(typeof(Scene_Manager))).IsSceneUnlocked(scene_no))
+			if (FindObjectOfType<Scene_Manager>() != null && FindObjectOfType<Scene_Manager>().IsSceneUnlocked(scene_no))
 			{
 				Lock[0].SetActive(false);
 			}
@@ -56,14 +56,14 @@ public class level_manager : MonoBehaviour
 				// The lock icon sits slightly up and to the right of the level, at z -1 so that it
 				// draws in front.
 				Lock[0].transform.position = new Vector3(levels[0].gameObject.transform.position.x + 0.13f, levels[0].gameObject.transform.position.y + 0.11f, -1f);
-				((Action_btn_argument_call)Lock[0].gameObject.GetComponent(typeof(Action_btn_argument_call))).IsLockOfLevel = false;
-				((Action_btn_argument_call)Lock[0].gameObject.GetComponent(typeof(Action_btn_argument_call))).int_argument = level_cost[0];
+				Lock[0].gameObject.GetComponent<Action_btn_argument_call>().IsLockOfLevel = false;
+				Lock[0].gameObject.GetComponent<Action_btn_argument_call>().int_argument = level_cost[0];
 				levels[0].color = Color.black;
 				Color color;
 				color = levels[0].color;
 				color.a = 0.8f;
 				levels[0].color = color;
-				((Behaviour)levels[0].GetComponent(typeof(Collider2D))).enabled = false;
+				levels[0].GetComponent<Collider2D>().enabled = false;
 				stars[0].gameObject.SetActive(false);
 			}
 			for (i = 1; i < levels.Length; i++)
@@ -73,14 +73,14 @@ public class level_manager : MonoBehaviour
 					continue;
 				}
 				Lock[i].transform.position = new Vector3(levels[i].gameObject.transform.position.x + 0.13f, levels[i].gameObject.transform.position.y + 0.11f, -1f);
-				((Action_btn_argument_call)Lock[i].gameObject.GetComponent(typeof(Action_btn_argument_call))).IsLockOfLevel = false;
-				((Action_btn_argument_call)Lock[i].gameObject.GetComponent(typeof(Action_btn_argument_call))).int_argument = level_cost[i];
+				Lock[i].gameObject.GetComponent<Action_btn_argument_call>().IsLockOfLevel = false;
+				Lock[i].gameObject.GetComponent<Action_btn_argument_call>().int_argument = level_cost[i];
 				levels[i].color = Color.black;
 				Color color;
 				color = levels[i].color;
 				color.a = 0.8f;
 				levels[i].color = color;
-				((Behaviour)levels[i].GetComponent(typeof(Collider2D))).enabled = false;
+				levels[i].GetComponent<Collider2D>().enabled = false;
 				stars[i].gameObject.SetActive(false);
 			}
 		}
@@ -111,7 +111,7 @@ public class level_manager : MonoBehaviour
 	{
 		GameObject score_popup;
 		score_popup = UnityEngine.Object.Instantiate(Resources.Load("score_popup")) as GameObject;
-		((TextMesh)score_popup.GetComponent(typeof(TextMesh))).text = level_cost[level].ToString();
+		score_popup.GetComponent<TextMesh>().text = level_cost[level].ToString();
 	}
 	
 	public virtual void level_01()

@@ -217,8 +217,8 @@ public class level_screen_interface : MonoBehaviour
 		if (!MoreHintsPopup.active)
 		{
 			MoreHintsPopup.SetActive(true);
-			((RewardPopUp)MoreHintsPopup.GetComponentInChildren(typeof(RewardPopUp))).RewardType = RewardTypes.Hint;
-			((RewardPopUp)MoreHintsPopup.GetComponentInChildren(typeof(RewardPopUp))).InitializePopup();
+			MoreHintsPopup.GetComponentInChildren<RewardPopUp>().RewardType = RewardTypes.Hint;
+			MoreHintsPopup.GetComponentInChildren<RewardPopUp>().InitializePopup();
 		}
 	}
 	

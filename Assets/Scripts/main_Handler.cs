@@ -30,7 +30,7 @@ public class main_Handler : MonoBehaviour
 
     public virtual void Start()
     {
-        Time_bar = (time_bar)UnityEngine.Object.FindObjectOfType(typeof(time_bar));
+        Time_bar = FindObjectOfType<time_bar>();
         Game_state = Game_States.none;
         To_Find_int = 1;
         To_Find_text.text = To_Find_int.ToString();
@@ -43,7 +43,7 @@ public class main_Handler : MonoBehaviour
         switch (Game_state)
         {
             case Game_States.Found:
-                ((time_bar)UnityEngine.Object.FindObjectOfType(typeof(time_bar))).check_increase_bar = true;
+                FindObjectOfType<time_bar>().check_increase_bar = true;
                 increase_target_number();
                 Game_state = Game_States.none;
                 this.score += 100;
@@ -110,7 +110,7 @@ public class main_Handler : MonoBehaviour
 
     public virtual void show_number()
     {
-        GameObject gameObject = ((initialize_numbers)UnityEngine.Object.FindObjectOfType(typeof(initialize_numbers))).find_number(To_Find_text);
+        GameObject gameObject = FindObjectOfType<initialize_numbers>().find_number(To_Find_text);
         if (gameObject != null)
             Set_Obj_Blink(gameObject, 3);
         else
@@ -119,8 +119,8 @@ public class main_Handler : MonoBehaviour
 
     public virtual void Set_Obj_Blink(GameObject Obj, int limit)
     {
-        ((Blink)Obj.GetComponent(typeof(Blink))).limit_count = limit;
-        ((Blink)Obj.GetComponent(typeof(Blink))).check_start_blink = true;
+        Obj.GetComponent<Blink>().limit_count = limit;
+        Obj.GetComponent<Blink>().check_start_blink = true;
     }
 
     /// <summary>

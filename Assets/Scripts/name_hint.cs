@@ -33,11 +33,11 @@ public class name_hint : MonoBehaviour
 		bool hints_tutorial;
 		hints_tutorial = true;
 		// A new request is ignored while a hint is still showing or closing.
-		if (((Animator)GetComponent(typeof(Animator))).GetInteger("State") == 1 || ((Animator)GetComponent(typeof(Animator))).GetInteger("State") == 2)
+		if (GetComponent<Animator>().GetInteger("State") == 1 || GetComponent<Animator>().GetInteger("State") == 2)
 		{
 			yield break;
 		}
-		((Animator)GetComponent(typeof(Animator))).SetInteger("State", 1);
+		GetComponent<Animator>().SetInteger("State", 1);
 		if (arrow_tutorial != null && arrow_tutorial.activeSelf == hints_tutorial)
 		{
 			arrow_tutorial.SetActive(false);
@@ -72,9 +72,9 @@ public class name_hint : MonoBehaviour
 		pos.y = ypos;
 		HintObj.position = pos;
 		yield return new WaitForSeconds(2f);
-		((Animator)GetComponent(typeof(Animator))).SetInteger("State", 2);
+		GetComponent<Animator>().SetInteger("State", 2);
 		yield return new WaitForSeconds(0.2f);
-		((Animator)GetComponent(typeof(Animator))).SetInteger("State", 0);
+		GetComponent<Animator>().SetInteger("State", 0);
 	}
 	
 	/// <summary>

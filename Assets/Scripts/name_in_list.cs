@@ -15,7 +15,7 @@ public class name_in_list : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		name_list = ((hidden_object_name_UI_test)UnityEngine.Object.FindObjectOfType(typeof(hidden_object_name_UI_test)));
+		name_list = FindObjectOfType<hidden_object_name_UI_test>();
 	}
 	
 	public virtual void Update()

@@ -15,24 +15,24 @@ public class pause_and_hin_handler : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		hud_manager = ((HUDManager)Camera.main.gameObject.GetComponent(typeof(HUDManager)));
+		hud_manager = Camera.main.gameObject.GetComponent<HUDManager>();
 		Initialize_colliders();
 	}
 	
 	public virtual void Initialize_colliders()
 	{
-		hud_manager.Initialize_buttons((Button)GetComponent(typeof(Button)), hints_no);
+		hud_manager.Initialize_buttons(GetComponent<Button>(), hints_no);
 	}
 	
 	public virtual void hint_button()
 	{
-		((Selectable)GetComponent(typeof(Button))).interactable = false;
-		hud_manager.hint_button_pressed((Button)GetComponent(typeof(Button)));
+		GetComponent<Button>().interactable = false;
+		hud_manager.hint_button_pressed(GetComponent<Button>());
 	}
 	
 	public virtual void pause_button()
 	{
-		((Selectable)GetComponent(typeof(Button))).interactable = false;
-		hud_manager.pause_button_pressed((Button)GetComponent(typeof(Button)));
+		GetComponent<Button>().interactable = false;
+		hud_manager.pause_button_pressed(GetComponent<Button>());
 	}
 }

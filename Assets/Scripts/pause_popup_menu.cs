@@ -22,7 +22,7 @@ public class pause_popup_menu : MonoBehaviour
     /// </summary>
     public virtual void resume()
     {
-        main_Handler component = (main_Handler)UnityEngine.Object.FindObjectOfType(typeof(main_Handler));
+        main_Handler component = FindObjectOfType<main_Handler>();
         switch (component.GetGameState())
         {
             case Game_States.Lost:
@@ -51,7 +51,7 @@ public class pause_popup_menu : MonoBehaviour
 
     public virtual void Options_()
     {
-        main_Handler component = (main_Handler)UnityEngine.Object.FindObjectOfType(typeof(main_Handler));
+        main_Handler component = FindObjectOfType<main_Handler>();
         component.Options_popup.gameObject.SetActive(true);
         gameObject.SetActive(false);
     }

@@ -24,7 +24,7 @@ public class time_bar : MonoBehaviour
 
     public virtual void Start()
     {
-        main_handler = (main_Handler)UnityEngine.Object.FindObjectOfType(typeof(main_Handler));
+        main_handler = FindObjectOfType<main_Handler>();
         game_state = main_handler.GetGameState();
         initialize_current_bar();
     }

@@ -14,12 +14,12 @@ namespace UnityEngine
 
         public static implicit operator bool(Object o) => !ReferenceEquals(o, null);
 
-        public static Object FindObjectOfType(Type type)
+        public static T FindObjectOfType<T>() where T : Object
         {
             foreach (GameObject go in Engine.Live())
                 foreach (Component c in go.components)
-                    if (type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled))
-                        return c;
+                    if (c is T found && (!(c is Behaviour b) || b.enabled))
+                        return found;
             return null;
         }
 
@@ -84,20 +84,18 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+        public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
-        public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
+        public T GetComponentInChildren<T>() where T : Component => GetComponentsInChildren<T>().FirstOrDefault();
 
-        public Component GetComponentInChildren(Type type) => GetComponentsInChildren(type).FirstOrDefault();
-
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
+        public T[] GetComponentsInChildren<T>() where T : Component
         {
-            List<Component> found = new List<Component>();
+            List<T> found = new List<T>();
             void Walk(GameObject go)
             {
-                if (!includeInactive && !go.activeField)
+                if (!go.activeField)
                     return;
-                found.AddRange(go.components.Where(type.IsInstanceOfType));
+                found.AddRange(go.components.OfType<T>());
                 foreach (Transform child in go.transform.children)
                     Walk(child.gameObject);
             }
@@ -127,13 +125,9 @@ namespace UnityEngine
 
         public string tag => gameObject.tag;
 
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
-
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
-        public Component GetComponentInChildren(Type type) => gameObject.GetComponentInChildren(type);
-
-        public Component[] GetComponentsInChildren(Type type) => gameObject.GetComponentsInChildren(type);
+        public T[] GetComponentsInChildren<T>() where T : Component => gameObject.GetComponentsInChildren<T>();
 
         public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
 

@@ -25,9 +25,8 @@ public class AnimationOnDisable : MonoBehaviour
     {
         BarAnimator.SetBool("Disable", false);
         bar.fillAmount = 0f;
-        float alpha = 1f;
         Color color = bar.color;
-        color.a = alpha;
+        color.a = 1f;
         bar.color = color;
         BarAnimator.gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
         BarAnimator.gameObject.transform.eulerAngles = new Vector3(0f, 0f, 0f);

@@ -21,11 +21,9 @@ public class FacebookShare : MonoBehaviour
         string text = "https://www.facebook.com/sharer/sharer.php?";
         string text2 = "u=" + "http://classroomclipart.com/images/gallery/Clipart/Animals/Cat_Clipart/cat-kitten-910.jpg";
         string text3 = "&caption=" + WWW.EscapeURL("Good3");
-        string text4 = text;
         // The parameters are joined first, then escaped together and appended after the sharer's
         // query start.
-        text4 = text4 + Uri.EscapeUriString(text2 + text3);
-        Application.OpenURL(text4);
+        Application.OpenURL(text + Uri.EscapeUriString(text2 + text3));
     }
 
     public virtual void share_Appstore_link()
@@ -34,9 +32,7 @@ public class FacebookShare : MonoBehaviour
         string text2 = "u=" + "https://play.google.com/store/apps/details?id=APP_ID_PLACEHOLDER";
         string text3 = "&caption=" + WWW.EscapeURL("Good3");
         string text4 = "&description=" + WWW.EscapeURL("Good2");
-        string text5 = text;
-        text5 = text5 + Uri.EscapeUriString(text2 + text3 + text4);
-        Application.OpenURL(text5);
+        Application.OpenURL(text + Uri.EscapeUriString(text2 + text3 + text4));
     }
 
     public virtual void FacebookLike()

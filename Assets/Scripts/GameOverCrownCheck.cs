@@ -22,17 +22,14 @@ public class GameOverCrownCheck : MonoBehaviour
 
     public virtual void Update_interface()
     {
-        float total_stars;
-        total_stars = default(float);
-        float star_precentage;
-        star_precentage = default(float);
+        float total_stars = 0;
         // Adds the three stored star values for this scene. Keys read "star value" + scene + star,
         // e.g. "star value21" for scene 2, star 1. Missing keys count as 0.
         for (int i = 1; i < 4; i++)
             total_stars += PlayerPrefs.GetFloat("star value" + current_scene.ToString() + i.ToString(), 0f);
 
         // 15 is the full mark, so 9 gives 60%. The result is capped at 100.
-        star_precentage = total_stars / 15f * 100;
+        float star_precentage = total_stars / 15f * 100;
         if (!(star_precentage <= 100))
             star_precentage = 100f;
 

@@ -61,13 +61,12 @@ public class hidden_object_name_UI_test : UnityEngine.MonoBehaviour
 		if (object_initializer != null && object_initializer.Hidden_objects != null)
 		{
 			total_Objects = object_initializer.objects_num;
-			DisplayTypess displayType = DisplayType;
-			if (displayType == DisplayTypess.regular)
+			if (DisplayType == DisplayTypess.regular)
 			{
 				assign_text_length();
 				perform_assigning_texts();
 			}
-			else if (displayType == DisplayTypess.silhouette)
+			else if (DisplayType == DisplayTypess.silhouette)
 			{
 				assign_silhouette_length();
 				perform_assigning_silhouette();
@@ -264,11 +263,8 @@ public class hidden_object_name_UI_test : UnityEngine.MonoBehaviour
 	
 	public virtual UnityEngine.Vector3 Get_Object_to_Choose(ActiveObject @object)
 	{
-		UnityEngine.Vector3 img_position;
-		img_position = default(UnityEngine.Vector3);
 		// The object argument is not used; the same point is returned for every object.
-		img_position = UnityEngine.Camera.main.ScreenToWorldPoint(obj_to_choose.transform.position);
-		return img_position;
+		return UnityEngine.Camera.main.ScreenToWorldPoint(obj_to_choose.transform.position);
 	}
 	
 	/// <summary>

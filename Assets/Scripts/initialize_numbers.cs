@@ -38,15 +38,13 @@ public class initialize_numbers : MonoBehaviour
 
     public virtual void Initialize_numbers()
     {
-        int number;
-        number = default(int);
         for (int i = 0; i < list_numbers.Length; i++)
         {
             // Starts at a random slot in 1..n and walks upward to the next free one, wrapping past
             // the end to 0. With n = 3, avl starts as [1,1,1,0], so a start of 3 skips the unused
             // slot and wraps to 0. The walk always ends because the free slots equal the numbers
             // still to place.
-            number = UnityEngine.Random.Range(1, list_numbers.Length + 1);
+            int number = UnityEngine.Random.Range(1, list_numbers.Length + 1);
             while (avl_numbers[number] != 1)
             {
                 number++;

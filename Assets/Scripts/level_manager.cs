@@ -40,12 +40,8 @@ public class level_manager : MonoBehaviour
 			}
 			for (int j = 0; j < 3; j++)
 			{
-				string key;
-				key = "star value" + scene_no.ToString() + j.ToString();
-				int value;
 				// Stars are stored as floats and cut to whole numbers before they are added.
-				value = (int)PlayerPrefs.GetFloat(key, 0);
-				totalStars_this_scene += value;
+				totalStars_this_scene += (int)PlayerPrefs.GetFloat("star value" + scene_no.ToString() + j.ToString(), 0);
 			}
 			if (FindObjectOfType<Scene_Manager>() != null && FindObjectOfType<Scene_Manager>().IsSceneUnlocked(scene_no))
 			{
@@ -92,25 +88,18 @@ public class level_manager : MonoBehaviour
 	/// </summary>
 	public virtual bool is_locked(int level)
 	{
-		int flag;
-		string key;
-		key = "star value" + scene_no.ToString() + level.ToString();
+		string key = "star value" + scene_no.ToString() + level.ToString();
 		if (PlayerPrefs.GetFloat(key, 0) < level_cost[level])
 		{
 			enable_unlock_info(level);
-			flag = 1;
+			return true;
 		}
-		else
-		{
-			flag = 0;
-		}
-		return flag != 0;
+		return false;
 	}
 	
 	public virtual void enable_unlock_info(int level)
 	{
-		GameObject score_popup;
-		score_popup = UnityEngine.Object.Instantiate(Resources.Load("score_popup")) as GameObject;
+		GameObject score_popup = UnityEngine.Object.Instantiate(Resources.Load("score_popup")) as GameObject;
 		score_popup.GetComponent<TextMesh>().text = level_cost[level].ToString();
 	}
 	

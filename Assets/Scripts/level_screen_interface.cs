@@ -94,16 +94,13 @@ public class level_screen_interface : MonoBehaviour
 	/// </summary>
 	public virtual void Update_interface()
 	{
-		float value;
-		value = 0;
-		float ratio;
-		ratio = 0;
+		float value = 0;
 		for (int i = 1; i < 4; i++)
 		{
 			value += PlayerPrefs.GetFloat("star value" + current_scene.ToString() + i.ToString(), 0);
 		}
 		scene.text = current_scene.ToString();
-		ratio = value / 15 * 100;
+		float ratio = value / 15 * 100;
 		if (ratio > 100)
 		{
 			ratio = 100;
@@ -175,14 +172,11 @@ public class level_screen_interface : MonoBehaviour
 	/// </summary>
 	public virtual void calculating_total_stars()
 	{
-		int value;
-		value = default(int);
 		for (int i = 1; i < 11; i++)
 		{
 			for (int j = 1; j < 4; j++)
 			{
-				value = (int)PlayerPrefs.GetFloat("star value" + i.ToString() + j.ToString(), 0);
-				total_stars_value += value;
+				total_stars_value += (int)PlayerPrefs.GetFloat("star value" + i.ToString() + j.ToString(), 0);
 			}
 		}
 		shadow_total_stars.text = total_stars.text = total_stars_value.ToString();

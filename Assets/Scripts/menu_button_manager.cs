@@ -52,12 +52,11 @@ public class menu_button_manager : MonoBehaviour
 	
 	public virtual void ShowMoreGamesAds()
 	{
-		GameObject gameobject;
 		// The more games action is silently skipped when no object tagged admob exists.
-		gameobject = GameObject.FindGameObjectWithTag("admob");
-		if (gameobject != null)
+		GameObject admob = GameObject.FindGameObjectWithTag("admob");
+		if (admob != null)
 		{
-			gameobject.SendMessage("Show_More_Apps");
+			admob.SendMessage("Show_More_Apps");
 		}
 	}
 }

@@ -30,15 +30,13 @@ public class name_hint : MonoBehaviour
 	
 	public virtual IEnumerator Initialize_values_and_activate(string eng_name, Vector3 position)
 	{
-		bool hints_tutorial;
-		hints_tutorial = true;
 		// A new request is ignored while a hint is still showing or closing.
 		if (GetComponent<Animator>().GetInteger("State") == 1 || GetComponent<Animator>().GetInteger("State") == 2)
 		{
 			yield break;
 		}
 		GetComponent<Animator>().SetInteger("State", 1);
-		if (arrow_tutorial != null && arrow_tutorial.activeSelf == hints_tutorial)
+		if (arrow_tutorial != null && arrow_tutorial.activeSelf)
 		{
 			arrow_tutorial.SetActive(false);
 		}
@@ -65,11 +63,8 @@ public class name_hint : MonoBehaviour
 		background_img.rectTransform.sizeDelta = backSize1;
 		HintObj.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, 0, 0);
 		Debug.Log(background_img.rectTransform.sizeDelta.x / 25);
-		float ypos;
-		ypos = position.y;
-		Vector3 pos;
-		pos = HintObj.position;
-		pos.y = ypos;
+		Vector3 pos = HintObj.position;
+		pos.y = position.y;
 		HintObj.position = pos;
 		yield return new WaitForSeconds(2f);
 		GetComponent<Animator>().SetInteger("State", 2);
@@ -82,11 +77,8 @@ public class name_hint : MonoBehaviour
 	/// </summary>
 	public virtual void Deactivate_name_hint()
 	{
-		float ypos;
-		ypos = transform.parent.position.y - 300;
-		Vector3 pos;
-		pos = transform.position;
-		pos.y = ypos;
+		Vector3 pos = transform.position;
+		pos.y = transform.parent.position.y - 300;
 		transform.position = pos;
 	}
 }

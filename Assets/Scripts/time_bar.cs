@@ -70,9 +70,8 @@ public class time_bar : MonoBehaviour
         // Each refill gives the full 15 seconds again rather than adding time.
         totaltime = 15.0f;
         currenttime = totaltime;
-        float full_x = 1f;
         Vector3 localScale = transform.localScale;
-        localScale.x = full_x;
+        localScale.x = 1f;
         transform.localScale = localScale;
         check_run_bar = true;
         check_increase_bar = false;

@@ -18,21 +18,21 @@ public class FacebookShare : MonoBehaviour
 
     public virtual void share_Image()
     {
-        string text = "https://www.facebook.com/sharer/sharer.php?";
-        string text2 = "u=" + "http://classroomclipart.com/images/gallery/Clipart/Animals/Cat_Clipart/cat-kitten-910.jpg";
-        string text3 = "&caption=" + WWW.EscapeURL("Good3");
+        string sharer = "https://www.facebook.com/sharer/sharer.php?";
+        string link = "u=" + "http://classroomclipart.com/images/gallery/Clipart/Animals/Cat_Clipart/cat-kitten-910.jpg";
+        string caption = "&caption=" + WWW.EscapeURL("Good3");
         // The parameters are joined first, then escaped together and appended after the sharer's
         // query start.
-        Application.OpenURL(text + Uri.EscapeUriString(text2 + text3));
+        Application.OpenURL(sharer + Uri.EscapeUriString(link + caption));
     }
 
     public virtual void share_Appstore_link()
     {
-        string text = "https://www.facebook.com/sharer/sharer.php?";
-        string text2 = "u=" + "https://play.google.com/store/apps/details?id=APP_ID_PLACEHOLDER";
-        string text3 = "&caption=" + WWW.EscapeURL("Good3");
-        string text4 = "&description=" + WWW.EscapeURL("Good2");
-        Application.OpenURL(text + Uri.EscapeUriString(text2 + text3 + text4));
+        string sharer = "https://www.facebook.com/sharer/sharer.php?";
+        string link = "u=" + "https://play.google.com/store/apps/details?id=APP_ID_PLACEHOLDER";
+        string caption = "&caption=" + WWW.EscapeURL("Good3");
+        string description = "&description=" + WWW.EscapeURL("Good2");
+        Application.OpenURL(sharer + Uri.EscapeUriString(link + caption + description));
     }
 
     public virtual void FacebookLike()

@@ -43,44 +43,44 @@ public class GameOverCrownCheck : MonoBehaviour
     /// </summary>
     public virtual void calculating_crown(float star_precentage)
     {
-        string text = null;
+        string key = null;
         if (!(star_precentage >= 50))
             return;
 
         if (!(star_precentage < 50) && !(star_precentage >= 75))
         {
-            text = "CrownBronze" + current_scene.ToString();
-            if (PlayerPrefs.GetInt(text, -1) == -1)
+            key = "CrownBronze" + current_scene.ToString();
+            if (PlayerPrefs.GetInt(key, -1) == -1)
             {
-                Debug.Log(text + " and " + PlayerPrefs.GetInt(text, -1));
+                Debug.Log(key + " and " + PlayerPrefs.GetInt(key, -1));
                 PopUps[0].SetActive(true);
                 PopUps[1].SetActive(false);
                 PopUps[2].SetActive(false);
-                PlayerPrefs.SetInt(text, 0);
+                PlayerPrefs.SetInt(key, 0);
             }
         }
         else if (!(star_precentage < 75) && !(star_precentage >= 100))
         {
-            text = "CrownSilver" + current_scene.ToString();
-            if (PlayerPrefs.GetInt(text, -1) == -1)
+            key = "CrownSilver" + current_scene.ToString();
+            if (PlayerPrefs.GetInt(key, -1) == -1)
             {
-                Debug.Log(text + " and " + PlayerPrefs.GetInt(text, -1));
+                Debug.Log(key + " and " + PlayerPrefs.GetInt(key, -1));
                 PopUps[0].SetActive(false);
                 PopUps[1].SetActive(true);
                 PopUps[2].SetActive(false);
-                PlayerPrefs.SetInt(text, 0);
+                PlayerPrefs.SetInt(key, 0);
             }
         }
         else if (!(star_precentage < 100))
         {
-            text = "CrownGold" + current_scene.ToString();
-            if (PlayerPrefs.GetInt(text, -1) == -1)
+            key = "CrownGold" + current_scene.ToString();
+            if (PlayerPrefs.GetInt(key, -1) == -1)
             {
-                Debug.Log(text + " and " + PlayerPrefs.GetInt(text, -1));
+                Debug.Log(key + " and " + PlayerPrefs.GetInt(key, -1));
                 PopUps[0].SetActive(false);
                 PopUps[1].SetActive(false);
                 PopUps[2].SetActive(true);
-                PlayerPrefs.SetInt(text, 0);
+                PlayerPrefs.SetInt(key, 0);
             }
         }
     }

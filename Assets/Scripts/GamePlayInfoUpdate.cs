@@ -33,7 +33,7 @@ public class GamePlayInfoUpdate : MonoBehaviour
 
     private string total_diff_str;
 
-    private string remaning_diff_str;
+    private string remaining_diff_str;
 
     public GamePlayInfoUpdate()
     {
@@ -87,9 +87,9 @@ public class GamePlayInfoUpdate : MonoBehaviour
             {
                 // Remaining is objectsToFind minus objects_found: with 7 to find and 3 found, it
                 // shows 4.
-                remaning_diff_str = (gameManager.objectsToFind - gameManager.objects_found).ToString();
-                remaning_diff.text = remaning_diff_str;
-                shadow_remaning_diff.text = remaning_diff_str;
+                remaining_diff_str = (gameManager.objectsToFind - gameManager.objects_found).ToString();
+                remaning_diff.text = remaining_diff_str;
+                shadow_remaning_diff.text = remaining_diff_str;
             }
         }
 

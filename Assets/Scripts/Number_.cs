@@ -31,9 +31,9 @@ public class Number_ : MonoBehaviour
             if (text.text == component.To_Find_text.text)
             {
                 component.SetGameState(Game_States.Found);
-                GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Found_image_circle")) as GameObject;
-                gameObject.transform.position = this.transform.position;
-                gameObject.transform.parent = this.transform;
+                GameObject circle = UnityEngine.Object.Instantiate(Resources.Load("Found_image_circle")) as GameObject;
+                circle.transform.position = this.transform.position;
+                circle.transform.parent = this.transform;
                 // Turning the collider off stops a found number from being tapped and scored
                 // again. The single blink that follows marks the hit.
                 GetComponent<Collider2D>().enabled = false;

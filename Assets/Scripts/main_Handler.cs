@@ -110,9 +110,9 @@ public class main_Handler : MonoBehaviour
 
     public virtual void show_number()
     {
-        GameObject gameObject = FindObjectOfType<initialize_numbers>().find_number(To_Find_text);
-        if (gameObject != null)
-            Set_Obj_Blink(gameObject, 3);
+        GameObject number = FindObjectOfType<initialize_numbers>().find_number(To_Find_text);
+        if (number != null)
+            Set_Obj_Blink(number, 3);
         else
             Debug.Log("not found");
     }

@@ -35,13 +35,13 @@ public class xmllanguage : MonoBehaviour
 
 	public string GetLanguageWord (string word_)
 	{
-		string x = null;
+		string word = null;
 		// currentLanguage indexes the list Reader fills, one dictionary per matching element, so
 		// it must be below languages.Count or the indexer throws.
-		languages[currentLanguage].TryGetValue (word_, out x);
-		// TryGetValue leaves x null when the key is absent, so a missing word is logged, recorded
+		languages[currentLanguage].TryGetValue (word_, out word);
+		// TryGetValue leaves word null when the key is absent, so a missing word is logged, recorded
 		// and answered with a fixed placeholder.
-		if (x == null) {
+		if (word == null) {
             Debug.Log("button1 not found" + word_);
             AppendDataToFile_("UnTranslatedWords", word_);
             return "not found";
@@ -49,15 +49,15 @@ public class xmllanguage : MonoBehaviour
         // Only Arabic is reshaped, using the tashkeel and hinduNumbers flags. Every other language
         // is returned as stored.
         if (languagetag == "Arabic") {
-			return ArabicFixer.Fix (x, tashkeel, hinduNumbers);
+			return ArabicFixer.Fix (word, tashkeel, hinduNumbers);
 		}
 	
-		return x;
+		return word;
 	}
 
 
     public List<Dictionary<string,string>> languages = new List<Dictionary<string,string>>();
-    private Dictionary<string,string> obj;
+    private Dictionary<string,string> words;
 
     //0 = En
     //1 = Ita
@@ -167,14 +167,14 @@ public class xmllanguage : MonoBehaviour
         {
             Debug.Log("languageValue: " + languageValue.Name);
             XmlNodeList childNodes = languageValue.ChildNodes;
-            obj = new Dictionary<string, string>();
+            words = new Dictionary<string, string>();
             foreach (XmlNode subNode in childNodes)
             {
                 // Each child element's name is the key and its text is the value. Add throws if
                 // one language repeats a name.
-                obj.Add(subNode.Name, subNode.InnerText);
+                words.Add(subNode.Name, subNode.InnerText);
             }
-            languages.Add(obj);
+            languages.Add(words);
         }
 		
 	}

@@ -68,6 +68,25 @@ public class HiddenObjectRoundTests : Play
     }
 
     [Fact]
+    public void ANullObjectInReserveOnlyClearsTheFreedSlot()
+    {
+        Run("load 4");
+        Find<ObjectsInitializer>().Hidden_objects[5] = null;
+        Run("tap Cat", "tap Dog");
+        Assert.Equal(new[] { "", "Key" }, new[] { TextOf("Name1"), TextOf("Name2") });
+    }
+
+    [Fact]
+    public void WithNoClicksTextTheScoreStillShowsAndTheEndZeroesTheShadow()
+    {
+        Run("load 4");
+        Find<GamePlayInfoUpdate>().clicks = null;
+        TapAll();
+        Assert.Equal("800", TextOf("Score"));
+        Assert.Equal("0", Find<GamePlayInfoUpdate>().Shadow_click.text);
+    }
+
+    [Fact]
     public void SilhouettesListBlackShapesScaledToTheirLongerSideAndGiveNoNameHint()
     {
         Application.LoadLevel(4);

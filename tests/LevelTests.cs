@@ -63,6 +63,9 @@ public class LevelTests : Play
         Assert.Equal(3, Application.loadedLevel);
         Run("click LevelSelect level_02");
         Assert.Equal(5, Application.loadedLevel);
+        PlayerPrefs.SetFloat("star value11", 1);
+        Run("load 3", "click LevelSelect level_04");
+        Assert.Equal(5, Application.loadedLevel);
     }
 
     [Fact]

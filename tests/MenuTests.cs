@@ -44,6 +44,8 @@ public class MenuTests : Play
         Assert.Equal("Dog", words.GetLanguageWord("Dog"));
         Assert.Equal("not found", words.GetLanguageWord("Unicorn"));
         Assert.Equal("Unicorn\n", File.ReadAllText(Application.dataPath + "/AllObjectsNames/ UnTranslatedWords.txt"));
+        Directory.Delete(Application.dataPath + "/AllObjectsNames", true);
+        Assert.Equal("not found", words.GetLanguageWord("Unicorn"));
         PlayerPrefs.SetInt("selected language", 8);
         words.Select_Language_();
         Assert.Equal("\uFE90\uFEE0\uFEDB", words.GetLanguageWord("Dog"));

@@ -29,6 +29,6 @@ public class AnimationOnDisable : MonoBehaviour
         color.a = 1f;
         bar.color = color;
         BarAnimator.gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
-        BarAnimator.gameObject.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+        BarAnimator.gameObject.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
     }
 }

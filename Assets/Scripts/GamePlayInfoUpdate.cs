@@ -96,18 +96,21 @@ public class GamePlayInfoUpdate : MonoBehaviour
         // On a win or loss the click counters are forced to 0.
         if (gameManager.GetTriggeredAction() == TriggeredAction.Game_Won || gameManager.GetTriggeredAction() == TriggeredAction.Game_Lost)
         {
-            clicks.text = "0";
+            if (clicks != null)
+                clicks.text = "0";
+
             Shadow_click.text = "0";
         }
     }
 
     /// <summary>
-    /// click_text and shadow_click_text are optional. clicks and Shadow_click are used without a
-    /// check.
+    /// click_text, shadow_click_text and clicks are optional. Shadow_click is used without a check.
     /// </summary>
     public virtual void ClicksTextEnableDisable(bool enable)
     {
-        clicks.gameObject.SetActive(enable);
+        if (clicks != null)
+            clicks.gameObject.SetActive(enable);
+
         Shadow_click.gameObject.SetActive(enable);
         if (click_text != null)
             click_text.gameObject.SetActive(enable);

@@ -241,9 +241,12 @@ public class hidden_object_name_UI_test : UnityEngine.MonoBehaviour
 				remaining_Objects--;
 			}
 			// place_index records which slot the object occupies, so that this slot can be
-			// reassigned later.
-			Assign_activeObject_index_val(object_initializer.Hidden_objects[InUse_Objects], index);
-			Activate_activeObject(object_initializer.Hidden_objects[InUse_Objects]);
+			// reassigned later. A null entry only clears the slot, as in the first fill.
+			if (object_initializer.Hidden_objects[InUse_Objects] != null)
+			{
+				Assign_activeObject_index_val(object_initializer.Hidden_objects[InUse_Objects], index);
+				Activate_activeObject(object_initializer.Hidden_objects[InUse_Objects]);
+			}
 			++InUse_Objects;
 		}
 		else if (DisplayType == DisplayTypess.silhouette)

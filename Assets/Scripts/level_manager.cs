@@ -83,13 +83,12 @@ public class level_manager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Checks only the stars saved for this one level against its cost, not the scene total that
-	/// Start uses. When locked, it also spawns a popup showing the cost.
+	/// Checks the scene's star total that Start adds up against the level's cost. When locked, it
+	/// also spawns a popup showing the cost.
 	/// </summary>
 	public virtual bool is_locked(int level)
 	{
-		string key = "star value" + scene_no.ToString() + level.ToString();
-		if (PlayerPrefs.GetFloat(key, 0) < level_cost[level])
+		if (totalStars_this_scene < level_cost[level])
 		{
 			enable_unlock_info(level);
 			return true;

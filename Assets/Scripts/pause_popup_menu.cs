@@ -26,6 +26,7 @@ public class pause_popup_menu : MonoBehaviour
         switch (component.GetGameState())
         {
             case Game_States.Lost:
+            case Game_States.LostPopup:
             case Game_States.Win:
             case Game_States.PreStart:
                 return;

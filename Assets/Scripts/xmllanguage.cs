@@ -183,9 +183,16 @@ public class xmllanguage : MonoBehaviour
     public void AppendDataToFile_(string filename, string data_)
     {
          
-        // Each word goes on its own line. AppendAllText creates the file but not the folder, so
-        // the folder must already exist.
-        File.AppendAllText(Application.dataPath  + "/AllObjectsNames/ " + filename + ".txt", data_ + "\n");
+        // Each word goes on its own line. AppendAllText creates the file but not the folder; with
+        // no folder, or no right to write there, the word is only logged.
+        try
+        {
+            File.AppendAllText(Application.dataPath  + "/AllObjectsNames/ " + filename + ".txt", data_ + "\n");
+        }
+        catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+        {
+            Debug.Log("could not record " + data_ + ": " + e.Message);
+        }
          
     }
 

@@ -141,7 +141,7 @@ namespace UnityEngine
 
         public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
-        public Vector3 eulerAngles;
+        public Vector3 localEulerAngles;
 
         public Transform parent
         {
@@ -167,6 +167,13 @@ namespace UnityEngine
         {
             get => parentField == null ? localPosition : parentField.position + localPosition;
             set => localPosition = parentField == null ? value : value - parentField.position;
+        }
+
+        /// <summary>The world rotation; angles add up through the parents, as turns about one axis do.</summary>
+        public Vector3 eulerAngles
+        {
+            get => parentField == null ? localEulerAngles : parentField.eulerAngles + localEulerAngles;
+            set => localEulerAngles = parentField == null ? value : value - parentField.eulerAngles;
         }
     }
 
@@ -441,7 +448,7 @@ namespace UnityEngine
             copy.transform.parent = parent;
             copy.transform.localPosition = source.transform.localPosition;
             copy.transform.localScale = source.transform.localScale;
-            copy.transform.eulerAngles = source.transform.eulerAngles;
+            copy.transform.localEulerAngles = source.transform.localEulerAngles;
             if (rect)
                 ((RectTransform)copy.transform).sizeDelta = ((RectTransform)source.transform).sizeDelta;
             map[source] = copy;
